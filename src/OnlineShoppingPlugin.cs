@@ -5,8 +5,6 @@ namespace OnlineShopping {
     using System.Drawing;
     using System.Windows.Forms;
     using MediaPortal.GUI.Library;
-    using MediaPortal.Configuration;
-    using MediaPortal.Player;
     using Action = MediaPortal.GUI.Library.Action;
 
     /// <summary>

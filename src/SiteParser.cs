@@ -4,10 +4,6 @@ using System.Net;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using MediaPortal.GUI.Library;
-using MediaPortal.Profile;
-using MediaPortal.Configuration;
-using MediaPortal.Player;
-using MediaPortal.Util;
 
 namespace OnlineShopping
 {
