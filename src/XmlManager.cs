@@ -521,7 +521,7 @@ namespace OnlineShopping
 
             XmlNode subcats = node.SelectSingleNode("SubCategories");
 
-            if (cats.HasChildNodes)
+            if (subcats.HasChildNodes)
             {
                 XmlNodeList childs = subcats.ChildNodes;
                 foreach (XmlNode sit in childs)
