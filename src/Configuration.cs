@@ -51,6 +51,12 @@ namespace OnlineShopping
                 return;
             }
             XmlManager xml = new XmlManager();
+            // getSite keeps the previous site's patterns for any that this site lacks, so they are
+            // emptied first; else they would be shown here and saved into this site.
+            XmlManager.XmlManager_strIdent = XmlManager.XmlManager_strReg = "";
+            XmlManager.XmlManager_strSubIdent = XmlManager.XmlManager_strSubReg = "";
+            XmlManager.XmlManager_listingTag = XmlManager.XmlManager_listingReg = "";
+            XmlManager.XmlManager_itemsTag = XmlManager.XmlManager_itemsReg = "";
             xml.getSite((string)lstSites.SelectedItem);
             txtSiteName.Text = XmlManager.XmlManager_siteName;
             txtSiteUrl.Text = XmlManager.XmlManager_pageUrl;

@@ -25,8 +25,7 @@ namespace OnlineShopping
         /// </summary>
         private const string FileName = @"C:\ProgramData\Team MediaPortal\MediaPortal\OnlineShoppingSites.XML";
         /// <summary>
-        /// Fixed categories as name to URL. addSite writes them out and getSite fills them, without
-        /// clearing first.
+        /// Fixed categories as name to URL. addSite writes them out and getSite fills them afresh.
         /// </summary>
         public Dictionary<string, string> Categories = new Dictionary<string, string>();
         public Dictionary<string, string> staticCategories = new Dictionary<string, string>();
@@ -85,8 +84,8 @@ namespace OnlineShopping
                 doc = new XmlDocument();
                 doc.Load(XmlManager.FileName);
                 // The lookup is by the Name attribute only, and the first matching Site element
-                // wins. The name is joined straight into the XPath string.
-                XmlNode site = doc.SelectSingleNode("/Sites/Site[@Name='" + XmlManager_siteName + "']");
+                // wins.
+                XmlNode site = FindByName(doc, "/Sites/Site", XmlManager_siteName);
                 if (site != null)
                 {
                     XmlNodeList sites = site.ChildNodes;
@@ -101,13 +100,17 @@ namespace OnlineShopping
                         site.Attributes["Logo"].Value = XmlManager_siteLogo;
                     }
 
-                    // Each entry is appended as a new StaticCategory. Existing ones are kept, so
-                    // saving the same entries twice stores them twice.
+                    // Each entry is appended as a new StaticCategory, unless one of that name is
+                    // already stored.
                     if (Categories.Count != 0)
                     {
                         XmlNode cats = site.SelectSingleNode("Categories");
                         foreach (KeyValuePair<string, string> item in Categories)
                         {
+                            if (FindByName(cats, "StaticCategory", item.Key) != null)
+                            {
+                                continue;
+                            }
 
                             XmlNode newCategory = doc.CreateNode(XmlNodeType.Element, "StaticCategory", "");
                             XmlAttribute attrName = doc.CreateAttribute("Name");
@@ -127,10 +130,8 @@ namespace OnlineShopping
                         // The site element must already have a Categories child.
                         XmlNode cats = site.SelectSingleNode("Categories");
 
-                        // Entries appended just above also count as child nodes. So this branch
-                        // expects CategoryIdent and CategoryReg to be present whenever Categories
-                        // holds anything.
-                        if (cats.HasChildNodes)
+                        // A stored CategoryIdent is expected to come with its CategoryReg.
+                        if (cats.SelectSingleNode("CategoryIdent") != null)
                         {
                             XmlNode curIdent = cats.SelectSingleNode("CategoryIdent");
                             XmlNode curReg = cats.SelectSingleNode("CategoryReg");
@@ -145,7 +146,7 @@ namespace OnlineShopping
                         else
                         {
                             //Added to do site upgrade as well if not there.
-                            if (!cats.HasChildNodes)
+                            if (cats.SelectSingleNode("CategoryIdent") == null)
                             {
                                 XmlNode subIdent = doc.CreateNode(XmlNodeType.Element, "CategoryIdent", "");
                                 XmlNode subReg = doc.CreateNode(XmlNodeType.Element, "CategoryReg", "");
@@ -168,11 +169,15 @@ namespace OnlineShopping
                     }
                     if (staticCategories.Count != 0)
                     {
-                        // Fixed sub-categories are appended here under Categories, the same way as
+                        // Fixed sub-categories are appended under SubCategories, the same way as
                         // the fixed categories above.
-                        XmlNode cats = site.SelectSingleNode("Categories");
+                        XmlNode subcats = site.SelectSingleNode("SubCategories");
                         foreach (KeyValuePair<string, string> item in staticCategories)
                         {
+                            if (FindByName(subcats, "StaticSubCategory", item.Key) != null)
+                            {
+                                continue;
+                            }
 
                             XmlNode newCategory = doc.CreateNode(XmlNodeType.Element, "StaticSubCategory", "");
                             XmlAttribute attrName = doc.CreateAttribute("Name");
@@ -184,15 +189,15 @@ namespace OnlineShopping
                             newCategory.Attributes.Append(attrName);
                             newCategory.Attributes.Append(attrUrl);
 
-                            cats.AppendChild(newCategory);
+                            subcats.AppendChild(newCategory);
                         }
                     }
                     if (XmlManager_strSubReg != "" && XmlManager_strSubIdent != "")
                     {
-                        // The site element must already have a SubCategories child. Once it has
-                        // any child, both SubCatIdent and SubCatReg are expected.
+                        // The site element must already have a SubCategories child. A stored
+                        // SubCatIdent is expected to come with its SubCatReg.
                         XmlNode subcats = site.SelectSingleNode("SubCategories");
-                        if (subcats.HasChildNodes)
+                        if (subcats.SelectSingleNode("SubCatIdent") != null)
                         {
                             XmlNode ident = subcats.SelectSingleNode("SubCatIdent");
                             XmlNode reg = subcats.SelectSingleNode("SubCatReg");
@@ -204,7 +209,7 @@ namespace OnlineShopping
                         else
                         {
                             //Added to do site upgrade as well if not there.
-                            if (!subcats.HasChildNodes)
+                            if (subcats.SelectSingleNode("SubCatIdent") == null)
                             {
                                 XmlNode newSubIdent = doc.CreateNode(XmlNodeType.Element, "SubCatIdent", "");
                                 XmlNode newSubReg = doc.CreateNode(XmlNodeType.Element, "SubCatReg", "");
@@ -481,9 +486,11 @@ namespace OnlineShopping
         public void getSite(string name)
         {
             string test = string.Empty;
+            Categories.Clear();
+            staticCategories.Clear();
             doc = new XmlDocument();
             doc.Load(XmlManager.FileName);
-            XmlNode node = doc.SelectSingleNode("/Sites/Site[@Name='" + name + "']");
+            XmlNode node = FindByName(doc, "/Sites/Site", name);
             XmlManager_siteName = node.Attributes["Name"].Value;
             XmlManager_pageUrl = node.Attributes["Url"].Value;
             XmlManager_siteLogo = node.Attributes["Logo"].Value;
@@ -510,9 +517,8 @@ namespace OnlineShopping
                     }
                     else if (it.LocalName == "StaticCategory" && it.InnerText != null)
                     {
-                        // Dictionary.Add throws on a duplicate key. Loading a second site into the
-                        // same instance, or a file with two StaticCategory elements of the same
-                        // Name, raises an ArgumentException.
+                        // Dictionary.Add throws on a duplicate key, so a file with two
+                        // StaticCategory elements of the same Name raises an ArgumentException.
                         Categories.Add(it.Attributes["Name"].InnerText, it.Attributes["Url"].InnerText);
                     }
 
@@ -537,7 +543,7 @@ namespace OnlineShopping
                         XmlManager_strSubReg = subcats.SelectSingleNode("SubCatReg").InnerText;
 
                     }
-                    else if (sit.LocalName == "StaticCategory" && sit.InnerText != "")
+                    else if (sit.LocalName == "StaticSubCategory")
                     {
                         staticCategories.Add(sit.Attributes["Name"].InnerText, sit.Attributes["Url"].InnerText);
                     }
@@ -592,9 +598,25 @@ namespace OnlineShopping
         public void deleteSite(string Site)
         {
             XmlNode sites = doc.SelectSingleNode("Sites");
-            XmlNode site = doc.SelectSingleNode("/Sites/Site[@Name='" + Site + "']");
+            XmlNode site = FindByName(doc, "/Sites/Site", Site);
             sites.RemoveChild(site);
             SaveDoc();
+        }
+
+        /// <summary>
+        /// The first element on this path whose Name attribute equals name, or null. The name is
+        /// compared as it is, so no quote in it can change the query.
+        /// </summary>
+        private static XmlNode FindByName(XmlNode parent, string path, string name)
+        {
+            foreach (XmlNode node in parent.SelectNodes(path + "[@Name]"))
+            {
+                if (node.Attributes["Name"].Value == name)
+                {
+                    return node;
+                }
+            }
+            return null;
         }
 
         /// <summary>
