@@ -3,6 +3,7 @@ namespace OnlineShopping {
     using System.Collections.Generic;
     using System.ComponentModel;
     using System.Drawing;
+    using System.Threading;
     using System.Windows.Forms;
     using MediaPortal.GUI.Library;
     using Action = MediaPortal.GUI.Library.Action;
@@ -25,6 +26,10 @@ namespace OnlineShopping {
         protected GUIListControl ListItems = null;
         List<string> breadCrumb = new List<string>();
         private BackgroundWorker worker;
+        /// <summary>
+        /// The GUI thread's context, on which the worker rebuilds the lists.
+        /// </summary>
+        private SynchronizationContext guiContext;
 
         #endregion Variables
 
@@ -57,8 +62,9 @@ namespace OnlineShopping {
         // Show the configuration menu for this plugin
         public void ShowPlugin() {
             // The setup dialog is modal and blocks until it is closed.
-            Configuration frm = new Configuration();
-            frm.ShowDialog();
+            using (Configuration frm = new Configuration()) {
+                frm.ShowDialog();
+            }
         }
 
         // Indicates whether plugin can be enabled/disabled
@@ -128,8 +134,10 @@ namespace OnlineShopping {
             GUIPropertyManager.SetProperty("#onlineShopping.name", "Online Shopping");
 
             XmlManager xml = new XmlManager();
-            // Buttons is cleared before the site names are read, so entries from an earlier page
-            // load do not carry over into the list.
+            // The lists and Buttons are cleared before the site names are read, so entries from an
+            // earlier page load do not carry over into the list.
+            List.ListItems.Clear();
+            ListItems.ListItems.Clear();
             SiteParser.Buttons.Clear();
             xml.getSiteNames();
             foreach (string current in SiteParser.Buttons.Keys) {
@@ -253,15 +261,21 @@ namespace OnlineShopping {
         }
 
         /// <summary>
-        /// This runs on the BackgroundWorker thread and rebuilds both list controls from there.
+        /// This runs on the BackgroundWorker thread and has the GUI thread rebuild both list
+        /// controls, unless the window was left in the meantime.
         /// </summary>
         private void GetSite(Object sender, DoWorkEventArgs e) {
             try {
                 SiteParser.getSite(List.SelectedListItem.Label);
-                this.Create();
-                this.CreateListings();
-                //--Let's select the first item
-                List.SelectedListItemIndex = 0;
+                if (worker.CancellationPending) {
+                    return;
+                }
+                guiContext.Send(delegate {
+                    this.Create();
+                    this.CreateListings();
+                    //--Let's select the first item
+                    List.SelectedListItemIndex = 0;
+                }, null);
             }
             catch (Exception ex) {
                 // On failure the selected site's icon is swapped, so the site is visibly marked in
@@ -273,10 +287,15 @@ namespace OnlineShopping {
         }
 
         private void OnListSelect() {
+            // A selection made while a site is still loading is ignored.
+            if (worker != null && worker.IsBusy) {
+                return;
+            }
             // The wait cursor is hidden as soon as the worker is started, not when GetSite
             // finishes.
             MediaPortal.GUI.Library.GUIWaitCursor.Show();
             try {
+                guiContext = AsyncOperationManager.SynchronizationContext;
                 worker = new BackgroundWorker();
                 worker.DoWork += new DoWorkEventHandler(GetSite);
                 worker.RunWorkerAsync();

@@ -116,7 +116,7 @@ namespace OnlineShopping
                 
                 getCats(url);
                 // The name is pushed only after the page has loaded. If the download or parse
-                // fails silently, the trail still advances.
+                // fails, the error reaches the caller and the trail stays as it was.
                 breadCrumb.Add(name);
             }
             else if(breadCrumb.Count > 0 && name != "Back")
@@ -130,7 +130,7 @@ namespace OnlineShopping
                 breadCrumb.Add(name);
             }
             //Back Stuffs
-            else if (name == "Back" && breadCrumb.Count != 1)
+            else if (name == "Back" && breadCrumb.Count > 1)
             {
                 // Going back removes the current page. What is left on top is then reloaded, using
                 // the URL recorded for it when it was first visited.
@@ -183,7 +183,7 @@ namespace OnlineShopping
                     pageUrl = "http://" + pageUrl;
                 }
 
-                if (pageUrl.StartsWith("http://"))
+                if (pageUrl.StartsWith("http://") || pageUrl.StartsWith("https://"))
                 {
                     
                         // source and url are shared statics. Each download replaces them, and
@@ -218,10 +218,11 @@ namespace OnlineShopping
                                             string fixText4 = Regex.Replace(fixText3, "(&quot;)", "", RegexOptions.Singleline);
                                             string fixText5 = Regex.Replace(fixText4, "(&nbsp;)", " ", RegexOptions.Singleline);
                                             string fixText6 = Regex.Replace(fixText5, "(&#39;)", "'", RegexOptions.Singleline);
-                                            // Adding a duplicate label throws. The catch below
-                                            // then ends the loop, keeping the buttons added so
-                                            // far.
-                                            Buttons.Add(fixText6, mUrl);
+                                            // Of entries with the same label, the first is kept.
+                                            if (!Buttons.ContainsKey(fixText6))
+                                            {
+                                                Buttons.Add(fixText6, mUrl);
+                                            }
                                     }
                                 }
                             }
@@ -230,9 +231,10 @@ namespace OnlineShopping
                     
                 }
             }
-            catch
+            catch (ArgumentNullException)
             {
-
+                // A site without a category pattern has no menu, and keeps the buttons it has.
+                // Other errors, such as a failed download, reach the caller.
             }
         }
 
@@ -251,7 +253,7 @@ namespace OnlineShopping
                     pageUrl = "http://" + pageUrl;
                 }
 
-                if (pageUrl.StartsWith("http://"))
+                if (pageUrl.StartsWith("http://") || pageUrl.StartsWith("https://"))
                 {
                     source = client.DownloadString(pageUrl);
                     url = pageUrl;
@@ -278,16 +280,20 @@ namespace OnlineShopping
                                    string fixText4 = Regex.Replace(fixText3, "(&quot;)", "", RegexOptions.Singleline);
                                    string fixText5 = Regex.Replace(fixText4, "(&nbsp;)", " ", RegexOptions.Singleline);
                                    string fixText6 = Regex.Replace(fixText5, "(&#39;)", "'", RegexOptions.Singleline);
-                                   Buttons.Add(fixText6, mUrl);
+                                   if (!Buttons.ContainsKey(fixText6))
+                                   {
+                                       Buttons.Add(fixText6, mUrl);
+                                   }
                                 }
                             }
                         }
                     }
                 }
             }
-            catch
+            catch (ArgumentNullException)
             {
-
+                // A site without a sub-category pattern keeps the buttons it has. Other errors,
+                // such as a failed download, reach the caller.
             }
         }
         #endregion
@@ -364,10 +370,9 @@ namespace OnlineShopping
                                 }
                                 catch
                                 {
-                                    // A failure on one item ends the whole parse with no error
-                                    // recorded. Items parsed before it stay in the dictionaries,
-                                    // and later items are dropped.
-                                    return;
+                                    // A failure on one item, such as a title that is already
+                                    // taken, drops that item only.
+                                    continue;
                                 }
 
                             }
@@ -401,7 +406,7 @@ namespace OnlineShopping
                 pageUrl = "http://" + pageUrl;
             }
 
-            if (pageUrl.StartsWith("http://"))
+            if (pageUrl.StartsWith("http://") || pageUrl.StartsWith("https://"))
             {
                 string html = client.DownloadString(pageUrl);
                 url = pageUrl;

@@ -99,8 +99,9 @@ namespace OnlineShopping.Tests
         {
             AddSite("Second Shop", shop.Url);
             Start();
-            string sites = "List 50:\n  Tiny Shop [remote_green.png]\n  Second Shop [remote_green.png]\nList 51:\n";
+            string sites = "List 50:\n  Tiny Shop [remote_green.png]\n  Second Shop [remote_green.png]\nList 51:\n#";
             Assert.StartsWith(sites, Run("open"));
+            Run("select Tiny Shop", "back");
             Assert.Equal("Back at home\n", Run("back"));
             Assert.StartsWith(sites, Run("open"));
         }
@@ -151,10 +152,16 @@ namespace OnlineShopping.Tests
         }
 
         [Fact]
-        public void ASiteThatFailsGetsTheErrorIcon()
+        public void APageThatFailsGetsTheErrorIconAndKeepsTheTrail()
         {
+            AddSite("Secure", shop.Url.Replace("http:", "https:"));
+            AddSite("Back", shop.Url);
             Start();
             Run("open");
+            Assert.StartsWith("List 50:\n  Tiny Shop [remote_green.png]\n  Secure [tvguide_record_button.png]\n", Run("select Secure"));
+            Assert.StartsWith("List 50:\n  Tiny Shop []\n  Secure []\n  Back []\nList 51:\n", Run("select Back"));
+            Assert.Contains("  Books & Comics [tvguide_record_button.png]\n", Run("select Tiny Shop", "select Books & Comics"));
+            Assert.StartsWith("List 50:\n  Tiny Shop []\n  Secure []\n  Back []\n", Run("back"));
             File.Delete(WorkingFolder.SitesFile);
             Assert.StartsWith("List 50:\n  Tiny Shop [tvguide_record_button.png]\n", Run("select Tiny Shop"));
         }

@@ -1,6 +1,9 @@
 // Stand-in for the host program's controls: a list control holds its items and which one is
-// selected; nothing is drawn.
+// selected; nothing is drawn. As the host draws the lists on its GUI thread, the thread that made
+// a list is the only one that may add to it.
+using System;
 using System.Collections.Generic;
+using System.Threading;
 
 namespace MediaPortal.GUI.Library
 {
@@ -17,6 +20,7 @@ namespace MediaPortal.GUI.Library
     public class GUIListControl : GUIControl
     {
         private readonly List<GUIListItem> items = new List<GUIListItem>();
+        private readonly Thread guiThread = Thread.CurrentThread;
 
         public GUIListControl(int id) : base(id)
         {
@@ -46,6 +50,10 @@ namespace MediaPortal.GUI.Library
 
         public void Add(GUIListItem item)
         {
+            if (Thread.CurrentThread != guiThread)
+            {
+                throw new InvalidOperationException("List " + GetID + " was changed off the GUI thread");
+            }
             items.Add(item);
         }
     }

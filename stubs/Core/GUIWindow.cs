@@ -9,7 +9,6 @@ namespace MediaPortal.GUI.Library
 {
     public class GUIWindow
     {
-        private string skinFile;
         private readonly Dictionary<int, GUIControl> controls = new Dictionary<int, GUIControl>();
 
         public virtual int GetID { get; set; }
@@ -31,7 +30,6 @@ namespace MediaPortal.GUI.Library
             {
                 return false;
             }
-            skinFile = path;
             XmlDocument doc = new XmlDocument();
             doc.Load(path);
             FieldInfo[] fields = GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
@@ -73,11 +71,10 @@ namespace MediaPortal.GUI.Library
         }
 
         /// <summary>
-        /// Starts the controls afresh from the skin, then lets the window fill them.
+        /// Lets the window fill its controls, which keep what they held when it was left.
         /// </summary>
         internal void Activate()
         {
-            Load(skinFile);
             OnPageLoad();
         }
 

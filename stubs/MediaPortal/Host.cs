@@ -167,10 +167,12 @@ namespace MediaPortal
 
     /// <summary>
     /// Told when a background worker started on the host's thread starts and ends its work, so the
-    /// host can wait for exactly that.
+    /// host can wait for exactly that. What the worker sends or posts to this context runs on the
+    /// host's thread while it waits, as the host's GUI thread would run it.
     /// </summary>
     internal class WorkContext : SynchronizationContext
     {
+        private readonly Queue<System.Action> calls = new Queue<System.Action>();
         private int pending;
 
         public override void OperationStarted()
@@ -190,13 +192,60 @@ namespace MediaPortal
             }
         }
 
+        public override void Post(SendOrPostCallback callback, object state)
+        {
+            lock (this)
+            {
+                calls.Enqueue(() => callback(state));
+                Monitor.PulseAll(this);
+            }
+        }
+
+        public override void Send(SendOrPostCallback callback, object state)
+        {
+            Exception error = null;
+            bool done = false;
+            lock (this)
+            {
+                calls.Enqueue(() =>
+                {
+                    try
+                    {
+                        callback(state);
+                    }
+                    catch (Exception ex)
+                    {
+                        error = ex;
+                    }
+                    done = true;
+                });
+                Monitor.PulseAll(this);
+                while (!done)
+                {
+                    Monitor.Wait(this);
+                }
+            }
+            if (error != null)
+            {
+                throw error;
+            }
+        }
+
         public void WaitForWork()
         {
             lock (this)
             {
-                while (pending > 0)
+                while (pending > 0 || calls.Count > 0)
                 {
-                    Monitor.Wait(this);
+                    if (calls.Count > 0)
+                    {
+                        calls.Dequeue()();
+                        Monitor.PulseAll(this);
+                    }
+                    else
+                    {
+                        Monitor.Wait(this);
+                    }
                 }
             }
         }
