@@ -13,12 +13,12 @@ namespace OnlineShopping
     /// </summary>
     public class XmlManager
     {
-        public System.Collections.Generic.List<string> siteNames = new System.Collections.Generic.List<string>();
-        public System.Collections.Generic.List<string> siteUrls = new System.Collections.Generic.List<string>();
-        public System.Collections.Generic.List<string> staticCats = new System.Collections.Generic.List<string>();
-        public System.Collections.Generic.List<string> staticUrls = new System.Collections.Generic.List<string>();
-        public System.Collections.Generic.List<string> staticSubCats = new System.Collections.Generic.List<string>();
-        public System.Collections.Generic.List<string> staticSubUrls = new System.Collections.Generic.List<string>();
+        public List<string> siteNames = new List<string>();
+        public List<string> siteUrls = new List<string>();
+        public List<string> staticCats = new List<string>();
+        public List<string> staticUrls = new List<string>();
+        public List<string> staticSubCats = new List<string>();
+        public List<string> staticSubUrls = new List<string>();
         /// <summary>
         /// Fixed absolute path. Every read, write and delete goes to this one file, and nothing
         /// here creates its folder.
@@ -88,7 +88,6 @@ namespace OnlineShopping
                 XmlNode site = FindByName(doc, "/Sites/Site", XmlManager_siteName);
                 if (site != null)
                 {
-                    XmlNodeList sites = site.ChildNodes;
                     // In the update path an empty string means keep the stored value. The Url and
                     // Logo attributes must already exist on the element.
                     if (XmlManager_pageUrl != "")
@@ -471,8 +470,8 @@ namespace OnlineShopping
             else
             {
                 doc = new XmlDocument();
-                XmlDeclaration decleration = doc.CreateXmlDeclaration("1.0", "utf-8", null);
-                doc.AppendChild(decleration);
+                XmlDeclaration declaration = doc.CreateXmlDeclaration("1.0", "utf-8", null);
+                doc.AppendChild(declaration);
                 XmlElement root = doc.CreateElement("Sites");
                 doc.AppendChild(root);
                 SaveDoc();
@@ -485,7 +484,6 @@ namespace OnlineShopping
         /// </summary>
         public void getSite(string name)
         {
-            string test = string.Empty;
             Categories.Clear();
             staticCategories.Clear();
             doc = new XmlDocument();
