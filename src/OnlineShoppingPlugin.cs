@@ -127,8 +127,6 @@ namespace OnlineShopping {
         // This is a function specific to MediaPortal plugins. It is called when the OnPageLoad of the plugin is called.
         protected override void OnPageLoad() { 
 
-            SiteParser parser = new SiteParser();
-
             //--Properties can be used in several different places in mediaPortal
             GUIPropertyManager.SetProperty("#onlineShopping.state", "Home");
             GUIPropertyManager.SetProperty("#onlineShopping.name", "Online Shopping");
@@ -293,7 +291,7 @@ namespace OnlineShopping {
             }
             // The wait cursor is hidden as soon as the worker is started, not when GetSite
             // finishes.
-            MediaPortal.GUI.Library.GUIWaitCursor.Show();
+            GUIWaitCursor.Show();
             try {
                 guiContext = AsyncOperationManager.SynchronizationContext;
                 worker = new BackgroundWorker();
@@ -305,7 +303,7 @@ namespace OnlineShopping {
                 Log.Error("Listing error " + ex.Message);
             }
 
-            MediaPortal.GUI.Library.GUIWaitCursor.Hide();
+            GUIWaitCursor.Hide();
         }
 
         private void OnListItemsSelect() {
